@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class leftdown : MonoBehaviour
+{
+	public GameObject liftdowns;
+	void Start ()
+	{
+	
+	}
+
+	void Update ()
+	{
+		// Moves 0.03 units per frame in local space, so the speed depends on frame rate. At 60 fps
+		// that is 1.8 units per second.
+		liftdowns.transform.Translate (0, -0.03f, 0);
+	}
+}
