@@ -183,6 +183,7 @@ public class GamePlay : MonoBehaviour
 	    // The clicked button's GameObject name is stored as the level, so level buttons must be
 	    // named with integers that int.Parse accepts.
 	    PlayerPrefs.SetString("Level", EventSystem.current.currentSelectedGameObject.name);
+	    LevelSelection.levelnumber = int.Parse(PlayerPrefs.GetString("Level")) - 1;
 	    SceneManager.LoadScene(1);
     }
     [Space(10)]

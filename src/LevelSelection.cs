@@ -24,6 +24,7 @@ public class LevelSelection : MonoBehaviour
 	{
         panal.SetActive(true);
 		levelnumber = i;
+		PlayerPrefs.SetString("Level", (i + 1).ToString());
 		Application.LoadLevel("GamePlay");
 
     }

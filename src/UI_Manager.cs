@@ -250,6 +250,7 @@ public class UI_Manager : MonoBehaviour
     {
 	    // The clicked button's name becomes the level number that GamePlay parses with int.Parse.
 	    PlayerPrefs.SetString("Level", EventSystem.current.currentSelectedGameObject.name);
+	    global::LevelSelection.levelnumber = int.Parse(PlayerPrefs.GetString("Level")) - 1;
 	    
 		LevelSelection.SetActive(false);
 	    LoadingScreen.SetActive(true);
