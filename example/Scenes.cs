@@ -40,7 +40,7 @@ public class Gameplay
 	public Camera mainCamera, cam2, cam3;
 	public Transform carpos, carpos1;
 	public Material mudMaterial, soapMaterial, cleanMaterial;
-	public GameObject[] positions, buttons, lockedLevels, help, controller, checkpoints;
+	public GameObject[] positions, levels, buttons, lockedLevels, help, controller, checkpoints;
 
 	// A click on the in-game level button "level"; buttons [0] is level 2.
 	public void Click (int level)
@@ -215,9 +215,15 @@ public static class Scenes
 		scene.game.controller = scene.controller;
 		scene.game.UIcanvas = scene.ui;
 
+		// One root a level, tagged "level", for LevelManager to turn on; level 1 carries the checkpoints.
+		scene.levels = Many ("Level", 1, 3, null, false);
+		foreach (GameObject level in scene.levels) {
+			level.tag = "level";
+			level.AddComponent<CheckpointController> ().checkpoints = new GameObject[0];
+		}
 		scene.levelManager = Make ("LevelManager").AddComponent<LevelManager> ();
 		scene.levelManager.positions = scene.positions;
-		scene.levelManager.Levels = scene.buttons;
+		scene.levelManager.Levels = scene.levels;
 		scene.levelManager.LockedLevels = scene.lockedLevels;
 		scene.levelManager.Player1 = scene.car;
 
@@ -227,9 +233,8 @@ public static class Scenes
 		complete.levelcomplete = scene.levelComplete;
 		complete.controls = scene.controls;
 
-		GameObject level = Make ("Level", null, true, "level");
-		scene.checkpointController = level.AddComponent<CheckpointController> ();
-		scene.checkpoints = Many ("Checkpoint", 0, 3, level, true);
+		scene.checkpointController = scene.levels [0].GetComponent<CheckpointController> ();
+		scene.checkpoints = Many ("Checkpoint", 0, 3, scene.levels [0], true);
 		scene.checkpointController.checkpoints = scene.checkpoints;
 		for (int i = 0; i < 3; i++) {
 			scene.checkpoints [i].AddComponent<BoxCollider> ();

@@ -79,8 +79,9 @@ public class CarWash : MonoBehaviour
 			wash_station.SetActive (false);
 		}
 		// Mud turns soappoint on, so soap can only come after mud. The mud object is destroyed
-		// after 1 second.
+		// after 1 second, so mudpoint's collider is turned off after the first pass.
 		if (other.gameObject.name == "mudpoint") {
+			other.enabled = false;
 			mud.SetActive(true);
 		soappoint.SetActive (true);
 		CarBody.GetComponent<Renderer> ().material = mudmaterial;

@@ -40,7 +40,12 @@ public class GamePlay : MonoBehaviour
 		}
 
 
-		// Throws if "Level" is unset or not an integer.
+		// Before any level was chosen, "Level" is the one LevelManager starts. A stored value must
+		// be an integer.
+		if (PlayerPrefs.GetString("Level") == string.Empty)
+		{
+			PlayerPrefs.SetString("Level", (LevelSelection.levelnumber + 1).ToString());
+		}
 		if (int.Parse(PlayerPrefs.GetString("Level")) < 5)
 		{
 		  

@@ -24,19 +24,20 @@ public class LevelManager : MonoBehaviour {
     
     void Locker()
     {
-        // Level i is unlocked when the PlayerPrefs key "Level" + (i+2) is not empty. For example,
-        // i = 0 checks "Level2". LockedLevels needs at least as many entries as Levels.
+        // LockedLevels[i] hides when the PlayerPrefs key "Level" + (i+2) is not empty. For example,
+        // i = 0 checks "Level2". Of Levels only the selected one stays on. LockedLevels needs at
+        // least as many entries as Levels.
         for(int i=0;i<Levels.Length;i++)
         {
            if (PlayerPrefs.GetString("Level" + (i+2)) == string.Empty)
             {
                 LockedLevels[i].SetActive(true);
-                Levels[i].SetActive(false);
+                Levels[i].SetActive(i == LevelSelection.levelnumber);
             }
            if (PlayerPrefs.GetString("Level" + (i+2)) != string.Empty)
             {
                 LockedLevels[i].SetActive(false);
-                Levels[i].SetActive(true);
+                Levels[i].SetActive(i == LevelSelection.levelnumber);
             }
             
         }

@@ -13,7 +13,7 @@ public class GamePlayTests : SceneTest
 		Gameplay game = Level (3);
 		Assert.Equal (game.positions [2].transform.position, game.car.transform.position);
 		Assert.Equal (game.positions [2].transform.rotation, game.car.transform.rotation);
-		Assert.Equal (new[] { false, true, false }, game.buttons.Select (b => b.activeSelf));
+		Assert.Equal (new[] { false, false, true }, game.levels.Select (l => l.activeSelf));
 		Assert.Equal (new[] { true, false, true }, game.lockedLevels.Select (l => l.activeSelf));
 	}
 
@@ -22,7 +22,9 @@ public class GamePlayTests : SceneTest
 	{
 		Time.timeScale = 0f;
 		PlayerPrefs.SetString ("Audio", "Off");
-		Gameplay game = Level (1);
+		Gameplay game = Scenes.BuildGamePlay ();
+		Host.Frame ();
+		Assert.Equal ("1", PlayerPrefs.GetString ("Level"));
 		Assert.True (game.game.GetComponent<AudioSource> ().mute);
 		Assert.Same (game.car, game.game.Controls);
 		Assert.Equal (1f, Time.timeScale);
