@@ -18,7 +18,7 @@ public class AdInitialization : MonoBehaviour
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 
         Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID",
-                               0);
+                               Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         Heyzap.HZInterstitialAd.Fetch();
 
         StartApp.StartAppWrapper.init();
