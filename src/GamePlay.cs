@@ -82,12 +82,12 @@ public class GamePlay : MonoBehaviour
 	    }
 
 	    // controller needs at least four entries, and elements 2 and 3 must carry an Image.
-	    controller[2].gameObject.GetComponent<Image>().enabled = false;
-	    controller[3].gameObject.GetComponent<Image>().enabled = false;
+	    controller[2].GetComponent<Image>().enabled = false;
+	    controller[3].GetComponent<Image>().enabled = false;
 	    GameObject.FindGameObjectWithTag("MainCamera").transform.GetComponent<RCC_Camera>().enabled = false;
 	    GameObject.FindGameObjectWithTag("UI").transform.GetChild(3).gameObject.SetActive(true);
 	    GameObject.FindGameObjectWithTag("UI").transform.GetChild(4).gameObject.SetActive(false);
-	    Controls.transform.gameObject.SetActive(false);
+	    Controls.SetActive(false);
 	    Time.timeScale = 0;
 	    // Fallback order is Unity Ads, then a preloaded AppLovin video, otherwise Heyzap.
 	    if (Advertisement.IsReady())
@@ -146,12 +146,12 @@ public class GamePlay : MonoBehaviour
 		    g.SetActive(true);
 	    }
 
-	    controller[2].gameObject.GetComponent<Image>().enabled = true;
-	    controller[3].gameObject.GetComponent<Image>().enabled = true;
+	    controller[2].GetComponent<Image>().enabled = true;
+	    controller[3].GetComponent<Image>().enabled = true;
 	    Time.timeScale = 1;
 	    GameObject.FindGameObjectWithTag("UI").transform.GetChild(3).gameObject.SetActive(false);
 	    GameObject.FindGameObjectWithTag("UI").transform.GetChild(4).gameObject.SetActive(true);
-	    Controls.transform.gameObject.SetActive(true);
+	    Controls.SetActive(true);
 	    // Invoke runs on scaled time, so timeScale must already be 1 here or focus would never
 	    // fire.
 	    Invoke("focus",0.1f);
@@ -163,7 +163,7 @@ public class GamePlay : MonoBehaviour
 	    PlayerPrefs.SetString("Hold","no");
 	    admob.Admob.Instance().showInterstitial();
 	    admob.Admob.Instance().loadInterstitial();
-	    UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+	    SceneManager.LoadScene(0);
     }
 
     void res()
