@@ -29,15 +29,14 @@ public class LevelManager : MonoBehaviour {
         // least as many entries as Levels.
         for(int i=0;i<Levels.Length;i++)
         {
+            Levels[i].SetActive(i == LevelSelection.levelnumber);
            if (PlayerPrefs.GetString("Level" + (i+2)) == string.Empty)
             {
                 LockedLevels[i].SetActive(true);
-                Levels[i].SetActive(i == LevelSelection.levelnumber);
             }
            if (PlayerPrefs.GetString("Level" + (i+2)) != string.Empty)
             {
                 LockedLevels[i].SetActive(false);
-                Levels[i].SetActive(i == LevelSelection.levelnumber);
             }
             
         }
